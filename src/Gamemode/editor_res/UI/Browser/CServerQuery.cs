@@ -1,0 +1,6 @@
+partial class CServerQuery
+{
+    public CServerQuery()
+    {
+    }
+}

@@ -1,0 +1,220 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+
+internal unsafe partial class Module1
+{
+    internal static uint m_pSocket = 0;
+    internal static uint m_pSendSocket = 0;
+    internal static bool m_bThreadRunning = true;
+    internal static byte* szOldBuf = null;
+    internal static uint g_uiCounter;
+    internal static ugp_serverdata g_ServerData;
+    internal static long g_llTime;
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int clock();
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int strcmp(sbyte* p0, sbyte* p1);
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void* memmove(void* p0, void* p1, uint p2);
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern uint strlen(sbyte* p0);
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void* malloc(uint p0);
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void free(void* p0);
+
+    [DllImport("SHELL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern HINSTANCE__* ShellExecuteW(HWND__* p0, char* p1, char* p2, char* p3, char* p4, int p5);
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int vsprintf_s(sbyte* p0, uint p1, sbyte* p2, ArgIterator p3);
+
+    [DllImport("WS2_32.dll", EntryPoint="#10", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int ioctlsocket(uint p0, int p1, uint* p2);
+
+    [DllImport("WS2_32.dll", EntryPoint="#12", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern sbyte* inet_ntoa(in_addr p0);
+
+    [DllImport("WS2_32.dll", EntryPoint="#115", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int WSAStartup(ushort p0, WSAData* p1);
+
+    [DllImport("WS2_32.dll", EntryPoint="#17", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int recvfrom(uint p0, sbyte* p1, int p2, int p3, sockaddr* p4, int* p5);
+
+    [DllImport("WS2_32.dll", EntryPoint="#11", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern uint inet_addr(sbyte* p0);
+
+    [DllImport("WS2_32.dll", EntryPoint="#9", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern ushort htons(ushort p0);
+
+    [DllImport("WS2_32.dll", EntryPoint="#20", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int sendto(uint p0, sbyte* p1, int p2, int p3, sockaddr* p4, int p5);
+
+    [DllImport("WS2_32.dll", EntryPoint="#23", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern uint socket(int p0, int p1, int p2);
+
+    [DllImport("WS2_32.dll", EntryPoint="#3", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int closesocket(uint p0);
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern long _time64(long* p0);
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void* memset(void* p0, int p1, uint p2);
+
+    [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void* memcpy(void* p0, void* p1, uint p2);
+
+    [STAThread]
+    internal static int main(string[] args)
+    {
+        int b = 0;
+        System.Windows.Forms.Application.EnableVisualStyles();
+        System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+        System.Windows.Forms.Application.Run(new LUBrowser.Form1());
+        b = 0;
+        return b;
+    }
+
+    internal static void StopThread()
+    {
+        m_bThreadRunning = false;
+        closesocket(m_pSocket);
+        m_pSocket = 0;
+    }
+
+    internal static int UGP_IsBanned(void* SockAddr, int SockAddrLen)
+    {
+        int b = 0;
+        return b;
+    }
+
+    internal static void UGP_UpdateServerData(ugp_serverdata* pSD)
+    {
+        return;
+    }
+
+    internal static void UGP_SendTo(sbyte* pBuf, uint BufLen, void* pSockAddr, int sockaddrlen, uint lpUser)
+    {
+        sendto(lpUser, pBuf, (int) BufLen, 0, (sockaddr*) pSockAddr, sockaddrlen);
+    }
+
+    internal static uint UGP_ReceivePing(ugp_parse_info* pPI, byte* szBuf)
+    {
+        LUBrowser.CServers favServer = null;
+        LUBrowser.CServers internetServer = null;
+        LUBrowser.CServers officialServer = null;
+        sockaddr_in* pAddr = (sockaddr_in*)(*pPI).lpSockAddr;
+        ushort usPort = htons(pAddr->sin_port);
+
+        favServer = LUBrowser.CServerManager.FindFav(new string(inet_ntoa(pAddr->sin_addr)).ToString(), usPort);
+        internetServer = LUBrowser.CServerManager.FindInternet(new string(inet_ntoa(pAddr->sin_addr)).ToString(), usPort);
+        officialServer = LUBrowser.CServerManager.FindOfficial(new string(inet_ntoa(pAddr->sin_addr)).ToString(), usPort);
+
+        if (favServer != null)
+        {
+            DateTime now = DateTime.UtcNow;
+            ushort usPing = (ushort)(now.Millisecond - favServer.GetQueryTime());
+            if (usPing > 9999)
+                usPing = favServer.GetPing();
+            favServer.SetPing(usPing);
+            favServer.SetHasData(true);
+        }
+
+        if (internetServer != null)
+        {
+            DateTime now = DateTime.UtcNow;
+            ushort usPing = (ushort)(now.Millisecond - internetServer.GetQueryTime());
+            if (usPing > 9999)
+                usPing = internetServer.GetPing();
+            internetServer.SetPing(usPing);
+            internetServer.SetHasData(true);
+        }
+
+        if (officialServer != null)
+        {
+            DateTime now = DateTime.UtcNow;
+            ushort usPing = (ushort)(now.Millisecond - officialServer.GetQueryTime());
+            if (usPing > 9999)
+                usPing = officialServer.GetPing();
+            officialServer.SetPing(usPing);
+            officialServer.SetHasData(true);
+        }
+
+        uint ret = 254;
+        return ret;
+    }
+
+    internal static long time(long* _Time)
+    {
+        long t = _time64(_Time);
+        return t;
+    }
+
+    internal static void memand(void* pDest, void* pSource, int size)
+    {
+        byte* pDestByte = (byte*)pDest;
+        byte* pSourceByte = (byte*)pSource;
+        while (size != 0)
+        {
+            *pDestByte = (byte)(*pDestByte & *pSourceByte);
+            pSourceByte++;
+            pDestByte++;
+            size--;
+        }
+    }
+
+    internal static void UGP_GetVarBitArray(byte** szBuf, void* pData, uint uiDataLen)
+    {
+        szOldBuf = *szBuf;
+        uint uiNumBytes = 0;
+
+        do
+        {
+            byte ucByte = (byte)UGP_GetUChar(szBuf);
+            if ((ucByte & 0x80) == 0x80)
+                continue;
+
+            uiNumBytes = (uint)(*szBuf - szOldBuf);
+
+            // check for too big of amounts since memcpy is copying over 32 bit boundaries
+            //   which could go beyond the end and cause a crash
+            if (uiNumBytes > uiDataLen)
+                uiNumBytes = uiDataLen;
+
+            memcpy(pData, szOldBuf, uiNumBytes);
+            // if less, we have to set upper bytes to 0
+            if (uiNumBytes < uiDataLen)
+                memset((byte*)pData + uiNumBytes, 0, uiDataLen - uiNumBytes);
+
+            break;
+        } while (1 != 0);
+    }
+}

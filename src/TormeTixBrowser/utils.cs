@@ -1,0 +1,78 @@
+using System;
+using System.Text.RegularExpressions;
+
+internal unsafe partial class Module1
+{
+    public static bool IsInteger(String strNumber)
+    {
+        Regex objNotIntPattern = null;
+        Regex objIntPattern = null;
+        objNotIntPattern = new Regex("[^0-9-]");
+        objIntPattern = new Regex("^-[0-9]+$|^[0-9]+$");
+        return !objNotIntPattern.IsMatch(strNumber) && objIntPattern.IsMatch(strNumber);
+    }
+
+    #region UltimaGP
+
+    internal static unsafe void UGP_GetString(byte** szBuf, sbyte* szRet)
+    {
+        uint uiLen = UGP_GetUChar(szBuf);  // do not include the extra byte the encoder added
+
+        memcpy((void*)szRet, (void*)(*szBuf), uiLen);
+
+        (*szBuf) += uiLen;
+    }
+
+    internal static unsafe void UGP_SndBufAdd_String(ugp_parse_info* pPI, byte* szAddBuf)
+    {
+        // length of the string with its terminator
+        uint uiStrLen = (uint)strlen((sbyte*)szAddBuf) + 1;
+
+        // don't add it if it would run past the end of the send buffer
+        if ((*pPI).pSndBufCur + uiStrLen >= (*pPI).pSndBufEnd)
+        {
+            (*pPI).pSndBufCur = (*pPI).pSndBufEnd;
+            return;
+        }
+
+        UGP_SndBufAdd_UInt(pPI, uiStrLen);
+
+        // copy the bytes and the trailing '\0'
+        memcpy((*pPI).pSndBufCur, szAddBuf, uiStrLen);
+
+        (*pPI).pSndBufCur += uiStrLen;
+    }
+
+    internal static unsafe uint UGP_ReplyError(ugp_parse_info* pPI, byte ucError)
+    {
+        (*pPI).pSndBufCur = (*pPI).pSndBufSOH;
+        UGP_SndBufAdd_UChar(pPI, ucError);
+        *(int*)((byte*)pPI + 40) = 255;
+        uint ret = 255;
+        return ret;
+    }
+
+    internal static unsafe uint UGP_ReceiveIgnore(ugp_parse_info* pPI, byte* szBuf)
+    {
+        uint ret = 255;
+        return ret;
+    }
+
+    internal static void UGP_SendImmediate(ugp_parse_info* pPI)
+    {
+        byte* pBufStart;
+        pBufStart = pPI->pSndBufSOH;
+
+        *((byte*)pPI + 44) |= 1;
+
+        pBufStart = UGP_CreateHeaderReverse(pPI, pBufStart);
+        // finally send it
+        UGP_SendTo((sbyte*)pBufStart,
+                   (uint)((*pPI).pSndBufCur - pBufStart),
+                   (*pPI).lpSockAddr,
+                   (*pPI).iSockAddrLen,
+                   (*pPI).lpUser);
+    }
+
+    #endregion
+}
