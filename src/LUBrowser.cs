@@ -12,6 +12,11 @@ internal unsafe partial class Module1
     internal static ugp_serverdata g_ServerData;
     internal static long g_llTime;
 
+    // UltimaGP message ids; a reply carries the id of its request
+    internal const byte UGP_MSG_INFO = 1;
+    internal const byte UGP_MSG_PLAYERS = 2;
+    internal const byte UGP_MSG_PING = 3;
+
     [DllImport("MSVCR90.DLL", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int clock();
@@ -103,6 +108,48 @@ internal unsafe partial class Module1
         return b;
     }
 
+    internal static void InitWinSock()
+    {
+        WSAData wsaData;
+        uint uiNonBlocking = 1;
+
+        WSAStartup(0x0202, &wsaData);
+
+        // one UDP socket sends the queries and receives their replies
+        m_pSocket = socket(2, 2, 17);    // AF_INET, SOCK_DGRAM, IPPROTO_UDP
+        m_pSendSocket = m_pSocket;
+        ioctlsocket(m_pSocket, unchecked((int)0x8004667E), &uiNonBlocking);    // FIONBIO
+
+        m_bThreadRunning = true;
+        System.Threading.Thread pThread = new System.Threading.Thread(UGP_ReceiveThread);
+        pThread.IsBackground = true;
+        pThread.Start();
+    }
+
+    internal static void UGP_ReceiveThread()
+    {
+        byte* szBuf = stackalloc byte[1024];
+        sockaddr_in addr;
+        int iAddrLen;
+        ugp_parse_info pi = new ugp_parse_info();
+
+        while (m_bThreadRunning)
+        {
+            iAddrLen = sizeof(sockaddr_in);
+            if (recvfrom(m_pSocket, (sbyte*)szBuf, 1024, 0, (sockaddr*)&addr, &iAddrLen) < 2)
+            {
+                // nothing waiting
+                System.Threading.Thread.Sleep(10);
+                continue;
+            }
+
+            pi.lpSockAddr = &addr;
+            pi.iSockAddrLen = iAddrLen;
+            pi.lpUser = m_pSocket;
+            UGP_Receive(&pi, szBuf);
+        }
+    }
+
     internal static void StopThread()
     {
         m_bThreadRunning = false;
@@ -166,6 +213,104 @@ internal unsafe partial class Module1
                 usPing = officialServer.GetPing();
             officialServer.SetPing(usPing);
             officialServer.SetHasData(true);
+        }
+
+        uint ret = 254;
+        return ret;
+    }
+
+    // hands a datagram to the handler of its message id
+    internal static uint UGP_Receive(ugp_parse_info* pPI, byte* szBuf)
+    {
+        (*pPI).ucFlags = (byte)UGP_GetUChar(&szBuf);
+        (*pPI).iMsgID = (int)UGP_GetUChar(&szBuf);
+
+        switch ((*pPI).iMsgID)
+        {
+            case UGP_MSG_PING:
+                return UGP_ReceivePing(pPI, szBuf);
+            case UGP_MSG_INFO:
+                return UGP_ReceiveInfo(pPI, szBuf);
+            case UGP_MSG_PLAYERS:
+                return UGP_ReceivePlayers(pPI, szBuf);
+        }
+        return UGP_ReceiveIgnore(pPI, szBuf);
+    }
+
+    // the server in each list that the datagram came from, or null
+    internal static LUBrowser.CServers[] UGP_FindSender(ugp_parse_info* pPI)
+    {
+        sockaddr_in* pAddr = (sockaddr_in*)(*pPI).lpSockAddr;
+        string szIP = new string(inet_ntoa(pAddr->sin_addr));
+        ushort usPort = htons(pAddr->sin_port);
+
+        LUBrowser.CServers[] pServers = { LUBrowser.CServerManager.FindFav(szIP, usPort),
+                                          LUBrowser.CServerManager.FindInternet(szIP, usPort),
+                                          LUBrowser.CServerManager.FindOfficial(szIP, usPort) };
+        return pServers;
+    }
+
+    internal static uint UGP_ReceiveInfo(ugp_parse_info* pPI, byte* szBuf)
+    {
+        sbyte* szName = stackalloc sbyte[256];
+        sbyte* szMode = stackalloc sbyte[256];
+        sbyte* szMap = stackalloc sbyte[256];
+
+        UGP_GetString(&szBuf, szName);
+        UGP_GetString(&szBuf, szMode);
+        UGP_GetString(&szBuf, szMap);
+        byte ucPlayers = (byte)UGP_GetUChar(&szBuf);
+        byte ucMaxPlayers = (byte)UGP_GetUChar(&szBuf);
+        byte ucGame = (byte)UGP_GetUChar(&szBuf);    // 1 GTA3, 2 GTA:VC
+        bool bLocked = UGP_GetUChar(&szBuf) != 0;
+
+        foreach (LUBrowser.CServers pServer in UGP_FindSender(pPI))
+        {
+            if (pServer == null)
+                continue;
+
+            pServer.SetName(new string(szName));
+            pServer.SetMode(new string(szMode));
+            pServer.SetMap(new string(szMap));
+            pServer.SetPlayers(ucPlayers);
+            pServer.SetMaxPlayers(ucMaxPlayers);
+            pServer.SetGame(ucGame);
+            pServer.SetLocked(bLocked);
+            pServer.SetHasData(true);
+        }
+
+        uint ret = 254;
+        return ret;
+    }
+
+    internal static uint UGP_ReceivePlayers(ugp_parse_info* pPI, byte* szBuf)
+    {
+        sbyte* szPlayer = stackalloc sbyte[256];
+        byte ucPlayers = (byte)UGP_GetUChar(&szBuf);
+        string[] szNames = new string[ucPlayers];
+        int[] iScores = new int[ucPlayers];
+
+        // a name and a score for each player
+        for (byte uc = 0; uc < ucPlayers; uc++)
+        {
+            UGP_GetString(&szBuf, szPlayer);
+            szNames[uc] = new string(szPlayer);
+            iScores[uc] = *(int*)szBuf;
+            szBuf += 4;
+        }
+
+        foreach (LUBrowser.CServers pServer in UGP_FindSender(pPI))
+        {
+            if (pServer == null)
+                continue;
+
+            pServer.RemoveAllPlayers();
+            for (byte uc = 0; uc < ucPlayers; uc++)
+            {
+                pServer.AddPlayer(uc);
+                pServer.SetPlayerName(uc, szNames[uc]);
+                pServer.SetPlayerScore(uc, iScores[uc]);
+            }
         }
 
         uint ret = 254;

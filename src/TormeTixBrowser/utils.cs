@@ -74,5 +74,49 @@ internal unsafe partial class Module1
                    (*pPI).lpUser);
     }
 
+    internal static unsafe uint UGP_GetUChar(byte** szBuf)
+    {
+        uint uiRet = **szBuf;
+
+        (*szBuf)++;
+
+        return uiRet;
+    }
+
+    internal static unsafe void UGP_SndBufAdd_UChar(ugp_parse_info* pPI, byte ucAdd)
+    {
+        // don't add it if the send buffer is full
+        if ((*pPI).pSndBufCur >= (*pPI).pSndBufEnd)
+            return;
+
+        *(*pPI).pSndBufCur = ucAdd;
+
+        (*pPI).pSndBufCur++;
+    }
+
+    internal static unsafe void UGP_SndBufAdd_UInt(ugp_parse_info* pPI, uint uiAdd)
+    {
+        // 7 bits a byte, lowest first; 0x80 marks that another byte follows
+        while (uiAdd >= 0x80)
+        {
+            UGP_SndBufAdd_UChar(pPI, (byte)(uiAdd | 0x80));
+            uiAdd >>= 7;
+        }
+
+        UGP_SndBufAdd_UChar(pPI, (byte)uiAdd);
+    }
+
+    internal static unsafe byte* UGP_CreateHeaderReverse(ugp_parse_info* pPI, byte* pBufStart)
+    {
+        // written backwards in front of the data: the message id, then the flags
+        pBufStart--;
+        *pBufStart = (byte)(*pPI).iMsgID;
+
+        pBufStart--;
+        *pBufStart = (*pPI).ucFlags;
+
+        return pBufStart;
+    }
+
     #endregion
 }

@@ -2072,6 +2072,51 @@ namespace LUBrowser
             return "Unknown";
         }
 
+        private CServers GetSelectedServer()
+        {
+            short currentTab;
+
+            //  Check which tab is active
+            currentTab = (short)tabControl1.SelectedIndex;
+
+            //  Find LUServer matching selected item
+            if ((currentTab == 0) && (listViewFavs.SelectedItems.Count > 0))
+                return CServerManager.FindFavIndex(listViewFavs.SelectedIndices[0]);
+            else if ((currentTab == 1) && (listViewInternet.SelectedItems.Count > 0))
+                return CServerManager.FindInternetIndex(listViewInternet.SelectedIndices[0]);
+            else if ((currentTab == 2) && (listViewOfficial.SelectedItems.Count > 0))
+                return CServerManager.FindOfficialIndex(listViewOfficial.SelectedIndices[0]);
+
+            //  If nothing's selected
+            return null;
+        }
+
+        private string GetPlayersOfSelected()
+        {
+            CServers iServer = GetSelectedServer();
+
+            if (iServer != null)
+            {
+                return iServer.GetPlayers() + "/" + iServer.GetMaxPlayers();
+            }
+
+            //  If nothing's selected
+            return "Unknown";
+        }
+
+        private string GetPingOfSelected()
+        {
+            CServers iServer = GetSelectedServer();
+
+            if (iServer != null)
+            {
+                return iServer.GetPing().ToString();
+            }
+
+            //  If nothing's selected
+            return "Unknown";
+        }
+
         private void StartGame()
         {
             Process startGame = null;
@@ -2384,6 +2429,100 @@ namespace LUBrowser
             }
         }
 
+        private void QueryFav()
+        {
+            //  Query selected server with its players
+            if (listViewFavs.SelectedItems.Count > 0)
+                QueryServer(CServerManager.FindFavIndex(listViewFavs.SelectedIndices[0]));
+        }
+
+        private void QueryInternet()
+        {
+            if (listViewInternet.SelectedItems.Count > 0)
+                QueryServer(CServerManager.FindInternetIndex(listViewInternet.SelectedIndices[0]));
+        }
+
+        private void QueryOfficial()
+        {
+            if (listViewOfficial.SelectedItems.Count > 0)
+                QueryServer(CServerManager.FindOfficialIndex(listViewOfficial.SelectedIndices[0]));
+        }
+
+        private static void QueryServer(CServers iServer)
+        {
+            if (iServer != null)
+            {
+                iServer.QueryAndPlayers();
+            }
+        }
+
+        private void UpdateFavs()
+        {
+            UpdateList(listViewFavs, CServerManager.FindFavIndex, listViewFavsPlayers, lblFavHost, lblFavPlayers, lblFavPing, lblFavMode, lblFavMap);
+
+            statusBarText1.Text = "Servers: " + CServerManager.CountFavPlayers() + " players, playing on " + CServerManager.CountFavsWithData() +
+                " servers. (" + CServerManager.CountFavTotalPlayers() + " player slots available)";
+        }
+
+        private void UpdateInternet()
+        {
+            UpdateList(listViewInternet, CServerManager.FindInternetIndex, listViewInternetPlayers, lblInternetHost, lblInternetPlayers, lblInternetPing, lblInternetMode, lblInternetMap);
+
+            statusBarText1.Text = "Servers: " + CServerManager.CountInternetPlayers() + " players, playing on " + CServerManager.CountInternetWithData() +
+                " servers. (" + CServerManager.CountInternetTotalPlayers() + " player slots available)";
+        }
+
+        private void UpdateOfficial()
+        {
+            UpdateList(listViewOfficial, CServerManager.FindOfficialIndex, listViewOfficialPlayers, lblOfficialHost, lblOfficialPlayers, lblOfficialPing, lblOfficialMode, lblOfficialMap);
+
+            statusBarText1.Text = "Servers: " + CServerManager.CountOfficialPlayers() + " players, playing on " + CServerManager.CountOfficialWithData() +
+                " servers. (" + CServerManager.CountOfficialTotalPlayers() + " player slots available)";
+        }
+
+        //  Show each server's data in its row, and the selected one's in the info box and player list
+        private void UpdateList(ListView serverList, Func<int, CServers> findIndex, ListView playerList,
+            Label lblHost, Label lblPlayers, Label lblPing, Label lblMode, Label lblMap)
+        {
+            int listCount;
+            CServers iServer;
+            ListViewItem serverItem;
+
+            listCount = 0;
+
+            while (listCount < serverList.Items.Count)
+            {
+                serverItem = serverList.Items[listCount];
+                iServer = findIndex(listCount);
+                if (iServer != null)
+                {
+                    serverItem.StateImageIndex = iServer.GetLocked() ? 0 : 1;
+                    serverItem.SubItems[1].Text = iServer.GetName();
+                    serverItem.SubItems[2].Text = iServer.GetPlayers() + "/" + iServer.GetMaxPlayers();
+                    serverItem.SubItems[3].Text = iServer.GetPing().ToString();
+                    serverItem.SubItems[4].Text = iServer.GetMode();
+                    serverItem.SubItems[5].Text = iServer.GetMap();
+
+                    if (serverItem.Selected)
+                    {
+                        lblHost.Text = iServer.GetIP() + ":" + iServer.GetServerPort();
+                        lblPlayers.Text = serverItem.SubItems[2].Text;
+                        lblPing.Text = serverItem.SubItems[3].Text;
+                        lblMode.Text = iServer.GetMode();
+                        lblMap.Text = iServer.GetMap();
+
+                        //  Player names and scores
+                        playerList.Items.Clear();
+                        for (byte ucPlayer = 0; ucPlayer < iServer.GetPlayers(); ucPlayer++)
+                        {
+                            playerList.Items.Add(iServer.GetPlayerName(ucPlayer)).SubItems.Add(iServer.GetPlayerScore(ucPlayer).ToString());
+                        }
+                    }
+                }
+                listCount++;
+            }
+        }
+
         private void timerUpdate_Tick(object sender, EventArgs e)
         {
             short currentTab;
@@ -2441,7 +2580,6 @@ namespace LUBrowser
                 key.Close();
             }
 
-            if (listViewFavs.Items.Count > 0)
             {
                 appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 appDataFolder = System.IO.Path.Combine(appDataFolder, "Unleashed Games/LU");
@@ -2569,6 +2707,68 @@ namespace LUBrowser
             }
 
             statusBarText1.Text = "Updating Server List...";
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            XmlTextReader Favs;
+            CServers favServer = null;
+            string appDataFolder;
+            RegistryKey subKey;
+
+            // Read stuff back from Registry
+            subKey = Registry.CurrentUser.OpenSubKey("Software\\Unleashed Games");
+            if (subKey != null)
+            {
+                toolStriptxtName.Text = (string)subKey.GetValue("PlayerName", toolStriptxtName.Text);
+                sz3Dir = (string)subKey.GetValue("gta3_exe");
+                szVCDir = (string)subKey.GetValue("gtavc_exe");
+                subKey.Close();
+            }
+
+            // And the favourites that Form1_FormClosing wrote
+            appDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            appDataFolder = System.IO.Path.Combine(appDataFolder, "Unleashed Games/LU");
+
+            if (File.Exists(appDataFolder + "/Favourites.xml"))
+            {
+                Favs = new XmlTextReader(appDataFolder + "/Favourites.xml");
+
+                while (Favs.ReadToFollowing("Favourite"))
+                {
+                    favServer = CServerManager.NewFav();
+                    favServer.SetIP(Favs.GetAttribute("IP"));
+                    //  The port was written through a short
+                    favServer.SetServerPort((ushort)short.Parse(Favs.GetAttribute("Port")));
+                    favServer.SetName(Favs.GetAttribute("Name"));
+                    favServer.SetMaxPlayers(byte.Parse(Favs.GetAttribute("MaxPlayers")));
+                    favServer.SetMode(Favs.GetAttribute("Mode"));
+                    favServer.SetMap(Favs.GetAttribute("Map"));
+                    favServer.SetLocked(bool.Parse(Favs.GetAttribute("Locked")));
+                    CServerList.AddToList(listViewFavs, favServer);
+                }
+
+                Favs.Close();
+            }
+        }
+
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            //  Master Server Update is for the Internet and Official tabs only
+            toolStripMSU.Enabled =
+                masterServerUpdateToolStripMenuItem.Enabled = (tabControl1.SelectedIndex != 0);
+        }
+
+        private void helpTopicsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            //  Open the help pages in the default web browser
+            Process.Start("http://www.liberty-unleashed.co.uk/help/");
+        }
+
+        private void vCMPWebsiteToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            //  Open the website in the default web browser
+            Process.Start("http://www.liberty-unleashed.co.uk/");
         }
 
         private void folderBrowserDialog1_HelpRequest(object sender, EventArgs e)

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 
 namespace LUBrowser
@@ -103,6 +105,42 @@ namespace LUBrowser
 		    this.PerformLayout();
 
         }
+
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			CServers fav;
+			IPAddress[] pAddrs = new IPAddress[0];
+			string[] szServer = textBox1.Text.Trim().Split( ':' );
+			ushort usPort = 0;
+
+			// HOST:PORT, with a port that fits a ushort
+			if ( szServer.Length != 2 || !Module1.IsInteger( szServer[1] ) || !ushort.TryParse( szServer[1], out usPort ) )
+			{
+				MessageBox.Show( "Please enter the server as HOST:PORT, with a port from 0 to 65535.", "Add Server" );
+				return;
+			}
+
+			// replies are matched on the sender's address, so keep the host's IPv4 address
+			try
+			{
+				pAddrs = Dns.GetHostAddresses( szServer[0] );
+			}
+			catch ( SocketException )
+			{
+			}
+			IPAddress pAddr = Array.Find( pAddrs, a => a.AddressFamily == AddressFamily.InterNetwork );
+			if ( pAddr == null )
+			{
+				MessageBox.Show( "The host " + szServer[0] + " could not be found.", "Add Server" );
+				return;
+			}
+
+			fav = CServerManager.NewFav();
+			fav.SetIP( pAddr.ToString() );
+			fav.SetServerPort( usPort );
+			AddToFavList( fav );
+			Close();
+		}
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
