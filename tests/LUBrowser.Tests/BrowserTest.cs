@@ -141,7 +141,9 @@ namespace LUBrowser.Tests
 
         protected static string MessageText(Form messageBox)
         {
-            return string.Join(" ", messageBox.Controls.Cast<Control>().Select(c => c.Text)) + " " + messageBox.Text;
+            // Mono's message box draws its text, kept in a field of its own
+            return string.Join(" ", messageBox.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(messageBox))) + " " + messageBox.Text;
         }
 
         protected static int FreePort()
