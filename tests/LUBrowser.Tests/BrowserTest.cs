@@ -74,6 +74,17 @@ namespace LUBrowser.Tests
             return browser;
         }
 
+        // Servers > Add Server, answered with the text; OK
+        protected static void AddServer(Form1 browser, string hostAndPort)
+        {
+            Dialogs(() => Click(browser, "addServerToolStripMenuItem"), dialog =>
+            {
+                Assert.IsType<frmAddFav>(dialog);
+                Control<TextBox>(dialog, "textBox1").Text = hostAndPort;
+                Control<Button>(dialog, "btnOK").PerformClick();
+            });
+        }
+
         protected static void SetRegistry(string name, string value)
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Unleashed Games"))

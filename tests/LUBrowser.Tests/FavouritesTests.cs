@@ -6,17 +6,6 @@ namespace LUBrowser.Tests
 {
     public class FavouritesTests : BrowserTest
     {
-        // Servers > Add Server, answered with the text; OK
-        static void AddServer(Form1 browser, string hostAndPort)
-        {
-            Dialogs(() => Click(browser, "addServerToolStripMenuItem"), dialog =>
-            {
-                Assert.IsType<frmAddFav>(dialog);
-                Control<TextBox>(dialog, "textBox1").Text = hostAndPort;
-                Control<Button>(dialog, "btnOK").PerformClick();
-            });
-        }
-
         [Fact]
         public void AddServer_AddsARowAndKeepsTheHostsIPv4Address()
         {
