@@ -21,7 +21,7 @@ namespace LUBrowser.Tests
     {
         protected static readonly string Stubs = FindStubs();
         protected readonly string StubLog;
-        readonly string home;
+        protected readonly string Home;
         readonly List<Process> processes = new List<Process>();
         readonly List<Form> forms = new List<Form>();
 
@@ -37,10 +37,10 @@ namespace LUBrowser.Tests
 
         protected BrowserTest()
         {
-            home = Path.Combine(Path.GetTempPath(), "lubrowser-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
-            StubLog = Path.Combine(home, "stubs.log");
+            Home = Path.Combine(Path.GetTempPath(), "lubrowser-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
+            StubLog = Path.Combine(Home, "stubs.log");
             Environment.SetEnvironmentVariable("LU_STUB_LOG", StubLog);
             Registry.CurrentUser.DeleteSubKeyTree("Software\\Unleashed Games", false);
             CServerManager.RemoveAll();
@@ -53,7 +53,7 @@ namespace LUBrowser.Tests
                     form.Close();
             foreach (Process process in processes)
                 Stop(process);
-            Directory.Delete(home, true);
+            Directory.Delete(Home, true);
         }
 
         static string FindStubs()

@@ -2759,16 +2759,18 @@ namespace LUBrowser
                 masterServerUpdateToolStripMenuItem.Enabled = (tabControl1.SelectedIndex != 0);
         }
 
-        private void helpTopicsToolStripMenuItem_Click(object sender, EventArgs e)
+        private unsafe void helpTopicsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //  Open the help pages in the default web browser
-            Process.Start("http://www.liberty-unleashed.co.uk/help/");
+            fixed (char* szOpen = "open", szURL = "http://www.liberty-unleashed.co.uk/help/")
+                Module1.ShellExecuteW(null, szOpen, szURL, null, null, 1);    //  SW_SHOWNORMAL
         }
 
-        private void vCMPWebsiteToolStripMenuItem_Click(object sender, EventArgs e)
+        private unsafe void vCMPWebsiteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //  Open the website in the default web browser
-            Process.Start("http://www.liberty-unleashed.co.uk/");
+            fixed (char* szOpen = "open", szURL = "http://www.liberty-unleashed.co.uk/")
+                Module1.ShellExecuteW(null, szOpen, szURL, null, null, 1);
         }
 
         private void folderBrowserDialog1_HelpRequest(object sender, EventArgs e)

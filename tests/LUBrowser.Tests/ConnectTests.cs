@@ -1,0 +1,83 @@
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LUBrowser.Tests
+{
+    public class ConnectTests : BrowserTest
+    {
+        // a favourite on a stand-in server, selected once its data is in
+        Form1 OpenWithServer(int port)
+        {
+            SetRegistry("gta3_exe", Path.Combine(Stubs, "gta3.exe"));
+            SetRegistry("gtavc_exe", Path.Combine(Stubs, "gta-vc.exe"));
+            SetRegistry("PlayerName", "Tommy");
+            Form1 browser = OpenBrowser();
+            AddServer(browser, "127.0.0.1:" + port);
+            WaitFor(() => CServerManager.FindFavIndex(0).GetGame() != 0);
+            Select(browser.GetFavList(), 0);
+            return browser;
+        }
+
+        [Fact]
+        public void Connect_ShowsTheServer_AndOkStartsGta3WithThePassword()
+        {
+            int port = FreePort();
+            StartServer(port, "--name", "Portland Party", "--mode", "Freeroam", "--map", "Portland", "--max", "12",
+                "--game", "1", "--password", "pw");
+            Form1 browser = OpenWithServer(port);
+            string shown = null;
+
+            Dialogs(() => Click(browser, "toolStripConnect"), dialog =>
+            {
+                Assert.IsType<frmStartGame>(dialog);
+                shown = Control<Label>(dialog, "lblInfo").Text;
+                Assert.True(Control<TextBox>(dialog, "txtPassword").Enabled);
+                Control<TextBox>(dialog, "txtPassword").Text = "pw";
+                Control<Button>(dialog, "btnOK").PerformClick();
+            });
+
+            Assert.Equal("Server: Portland Party\nAddress: 127.0.0.1:" + port + "\nPlayers: 0/12\nPing: " +
+                CServerManager.FindFavIndex(0).GetPing() + "\nMode: Freeroam\nMap: Portland", shown);
+            WaitFor(() => StubLogLines().Length > 0);
+            Assert.Equal(new[] { "gta3.exe -hook -ip 127.0.0.1 -port " + port + " -nick Tommy -pass pw" }, StubLogLines());
+        }
+
+        [Fact]
+        public void Connect_CancelStartsNothing_AndAnUnlockedViceCityServerStartsGtaVcWithoutPassword()
+        {
+            int port = FreePort();
+            StartServer(port, "--game", "2");
+            Form1 browser = OpenWithServer(port);
+
+            Dialogs(() => Click(browser, "connectToolStripMenuItem"),
+                dialog => Control<Button>(dialog, "btnCancel").PerformClick());
+            Thread.Sleep(300);
+            Assert.Empty(StubLogLines());
+
+            Dialogs(() => Click(browser, "toolStripConnect"), dialog =>
+            {
+                Assert.False(Control<TextBox>(dialog, "txtPassword").Enabled);
+                Control<Button>(dialog, "btnOK").PerformClick();
+            });
+            WaitFor(() => StubLogLines().Length > 0);
+            Assert.Equal(new[] { "gta-vc.exe -hook -ip 127.0.0.1 -port " + port + " -nick Tommy" }, StubLogLines());
+        }
+
+        [Fact]
+        public void HelpItems_OpenTheirPagesInTheWebBrowser()
+        {
+            Form1 browser = OpenBrowser();
+
+            Click(browser, "helpTopicsToolStripMenuItem");
+            WaitFor(() => StubLogLines().Length == 1);
+            Click(browser, "vCMPWebsiteToolStripMenuItem");
+            WaitFor(() => StubLogLines().Length == 2);
+
+            Assert.Equal(new[] { "xdg-open http://www.liberty-unleashed.co.uk/help/", "xdg-open http://www.liberty-unleashed.co.uk/" },
+                StubLogLines());
+        }
+    }
+}
