@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace LUBrowser.Tests
@@ -12,7 +13,6 @@ namespace LUBrowser.Tests
         Form1 OpenWithServer(int port)
         {
             SetRegistry("gta3_exe", Path.Combine(Stubs, "gta3.exe"));
-            SetRegistry("gtavc_exe", Path.Combine(Stubs, "gta-vc.exe"));
             SetRegistry("PlayerName", "Tommy");
             Form1 browser = OpenBrowser();
             AddServer(browser, "127.0.0.1:" + port);
@@ -39,14 +39,15 @@ namespace LUBrowser.Tests
                 Control<Button>(dialog, "btnOK").PerformClick();
             });
 
+            Assert.True(int.Parse(CServerInfo.sPing) < 9999);
             Assert.Equal("Server: Portland Party\nAddress: 127.0.0.1:" + port + "\nPlayers: 0/12\nPing: " +
-                CServerManager.FindFavIndex(0).GetPing() + "\nMode: Freeroam\nMap: Portland", shown);
+                CServerInfo.sPing + "\nMode: Freeroam\nMap: Portland", shown);
             WaitFor(() => StubLogLines().Length > 0);
             Assert.Equal(new[] { "gta3.exe -hook -ip 127.0.0.1 -port " + port + " -nick Tommy -pass pw" }, StubLogLines());
         }
 
         [Fact]
-        public void Connect_CancelStartsNothing_AndAnUnlockedViceCityServerStartsGtaVcWithoutPassword()
+        public void Connect_CancelStartsNothing_AndTheFirstViceCityStartAsksForItsFolder_WithoutPasswordWhenUnlocked()
         {
             int port = FreePort();
             StartServer(port, "--game", "2");
@@ -57,13 +58,20 @@ namespace LUBrowser.Tests
             Thread.Sleep(300);
             Assert.Empty(StubLogLines());
 
+            Control<FolderBrowserDialog>(browser, "folderBrowserDialog1").SelectedPath = Stubs;
             Dialogs(() => Click(browser, "toolStripConnect"), dialog =>
             {
                 Assert.False(Control<TextBox>(dialog, "txtPassword").Enabled);
                 Control<Button>(dialog, "btnOK").PerformClick();
+            }, folderBrowser =>
+            {
+                Assert.Contains("GTA:VC", MessageText(folderBrowser) + string.Join(" ", folderBrowser.Controls.Cast<Control>().Select(c => c.Text)));
+                folderBrowser.AcceptButton.PerformClick();
             });
             WaitFor(() => StubLogLines().Length > 0);
             Assert.Equal(new[] { "gta-vc.exe -hook -ip 127.0.0.1 -port " + port + " -nick Tommy" }, StubLogLines());
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Unleashed Games"))
+                Assert.Equal(Path.Combine(Stubs, "gta-vc.exe"), key.GetValue("gtavc_exe"));
         }
 
         [Fact]

@@ -2176,7 +2176,7 @@ namespace LUBrowser
                             }
 
                             sz3Dir = folderBrowserDialog1.SelectedPath;
-                            szsk.SetValue("gta3_exe", sz3Dir + "\\gta3.exe");
+                            szsk.SetValue("gta3_exe", System.IO.Path.Combine(sz3Dir, "gta3.exe"));
 
                             sz3Dir = (string)szsk.GetValue("gta3_exe");
 
@@ -2218,7 +2218,7 @@ namespace LUBrowser
                             }
 
                             szVCDir = folderBrowserDialog1.SelectedPath;
-                            vcszsk.SetValue("gtavc_exe", szVCDir + "\\gta-vc.exe");
+                            vcszsk.SetValue("gtavc_exe", System.IO.Path.Combine(szVCDir, "gta-vc.exe"));
 
                             szVCDir = (string)vcszsk.GetValue("gtavc_exe");
 
