@@ -32,6 +32,11 @@ namespace LUBrowser.Tests
             string registry = Path.Combine(Path.GetTempPath(), "lubrowser-tests-" + Process.GetCurrentProcess().Id, "registry");
             typeof(RegistryKey).Assembly.GetType("Microsoft.Win32.KeyHandler")
                 ?.GetField("user_store", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, registry);
+            AppDomain.CurrentDomain.ProcessExit += delegate
+            {
+                if (Directory.Exists(registry))
+                    Directory.Delete(Path.GetDirectoryName(registry), true);
+            };
             Environment.SetEnvironmentVariable("PATH", Stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 
