@@ -28,15 +28,12 @@ namespace LUBrowser.Tests
         static BrowserTest()
         {
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
-            // Mono keeps HKCU under ~/.mono/registry: give the whole run a registry of its own
-            string registry = Path.Combine(Path.GetTempPath(), "lubrowser-tests-" + Process.GetCurrentProcess().Id, "registry");
+            // Mono keeps HKCU under ~/.mono/registry: give the test runs a registry of their own
+            string registry = Path.Combine(Path.GetTempPath(), "lubrowser-tests-registry");
+            if (Directory.Exists(registry))
+                Directory.Delete(registry, true);
             typeof(RegistryKey).Assembly.GetType("Microsoft.Win32.KeyHandler")
                 ?.GetField("user_store", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, registry);
-            AppDomain.CurrentDomain.ProcessExit += delegate
-            {
-                if (Directory.Exists(registry))
-                    Directory.Delete(Path.GetDirectoryName(registry), true);
-            };
             Environment.SetEnvironmentVariable("PATH", Stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 
