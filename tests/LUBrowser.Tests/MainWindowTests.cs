@@ -33,5 +33,24 @@ namespace LUBrowser.Tests
             Assert.True(browser.IsDisposed);
             Assert.False(Module1.m_bThreadRunning);
         }
+
+        [Fact]
+        public void HelpAbout_ShowsTheWindowTitleInAnAboutBox_AndOkClosesIt()
+        {
+            Form1 browser = OpenBrowser();
+            Form shown = null;
+
+            Dialogs(() => Click(browser, "aboutToolStripMenuItem"), messageBox =>
+            {
+                shown = messageBox;
+                Assert.Same(browser, messageBox.Owner);
+                Assert.Equal("About", messageBox.Text);
+                Assert.Contains("Liberty Unleashed 0.1 Server Browser", MessageText(messageBox).Replace("About", ""));
+                messageBox.AcceptButton.PerformClick();
+            });
+
+            Assert.False(shown.Visible);
+            Assert.False(browser.IsDisposed);
+        }
     }
 }

@@ -2780,7 +2780,8 @@ namespace LUBrowser
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            //  The window's title names the program and its version
+            MessageBox.Show(this, Text, "About");
         }
 
         protected override void Dispose(bool bDisposing)
