@@ -45,7 +45,7 @@ namespace LUBrowser.Tests
                 shown = messageBox;
                 Assert.Same(browser, messageBox.Owner);
                 Assert.Equal("About", messageBox.Text);
-                Assert.Contains("Liberty Unleashed 0.1 Server Browser", MessageText(messageBox).Replace("About", ""));
+                Assert.Contains("Liberty Unleashed 0.1 Server Browser", MessageText(messageBox));
                 messageBox.AcceptButton.PerformClick();
             });
 
