@@ -8,6 +8,7 @@ internal unsafe partial class Module1
     internal static uint m_pSendSocket = 0;
     internal static bool m_bThreadRunning = true;
     internal static byte* szOldBuf = null;
+    internal static byte* szRecvEnd = null;    // end of the datagram being read
     internal static uint g_uiCounter;
     internal static ugp_serverdata g_ServerData;
     internal static long g_llTime;
@@ -131,12 +132,13 @@ internal unsafe partial class Module1
         byte* szBuf = stackalloc byte[1024];
         sockaddr_in addr;
         int iAddrLen;
+        int iRecvLen;
         ugp_parse_info pi = new ugp_parse_info();
 
         while (m_bThreadRunning)
         {
             iAddrLen = sizeof(sockaddr_in);
-            if (recvfrom(m_pSocket, (sbyte*)szBuf, 1024, 0, (sockaddr*)&addr, &iAddrLen) < 2)
+            if ((iRecvLen = recvfrom(m_pSocket, (sbyte*)szBuf, 1024, 0, (sockaddr*)&addr, &iAddrLen)) < 2)
             {
                 // nothing waiting
                 System.Threading.Thread.Sleep(10);
@@ -146,6 +148,7 @@ internal unsafe partial class Module1
             pi.lpSockAddr = &addr;
             pi.iSockAddrLen = iAddrLen;
             pi.lpUser = m_pSocket;
+            szRecvEnd = szBuf + iRecvLen;
             UGP_Receive(&pi, szBuf);
         }
     }
@@ -188,7 +191,7 @@ internal unsafe partial class Module1
         if (favServer != null)
         {
             DateTime now = DateTime.UtcNow;
-            ushort usPing = (ushort)(now.Millisecond - favServer.GetQueryTime());
+            ushort usPing = (ushort)Math.Min(now.Ticks / TimeSpan.TicksPerMillisecond - favServer.GetQueryTime(), 10000);
             if (usPing > 9999)
                 usPing = favServer.GetPing();
             favServer.SetPing(usPing);
@@ -198,7 +201,7 @@ internal unsafe partial class Module1
         if (internetServer != null)
         {
             DateTime now = DateTime.UtcNow;
-            ushort usPing = (ushort)(now.Millisecond - internetServer.GetQueryTime());
+            ushort usPing = (ushort)Math.Min(now.Ticks / TimeSpan.TicksPerMillisecond - internetServer.GetQueryTime(), 10000);
             if (usPing > 9999)
                 usPing = internetServer.GetPing();
             internetServer.SetPing(usPing);
@@ -208,7 +211,7 @@ internal unsafe partial class Module1
         if (officialServer != null)
         {
             DateTime now = DateTime.UtcNow;
-            ushort usPing = (ushort)(now.Millisecond - officialServer.GetQueryTime());
+            ushort usPing = (ushort)Math.Min(now.Ticks / TimeSpan.TicksPerMillisecond - officialServer.GetQueryTime(), 10000);
             if (usPing > 9999)
                 usPing = officialServer.GetPing();
             officialServer.SetPing(usPing);
@@ -252,13 +255,16 @@ internal unsafe partial class Module1
 
     internal static uint UGP_ReceiveInfo(ugp_parse_info* pPI, byte* szBuf)
     {
-        sbyte* szName = stackalloc sbyte[256];
-        sbyte* szMode = stackalloc sbyte[256];
-        sbyte* szMap = stackalloc sbyte[256];
+        sbyte* szName = stackalloc sbyte[1024];    // as long as a datagram
+        sbyte* szMode = stackalloc sbyte[1024];
+        sbyte* szMap = stackalloc sbyte[1024];
 
         UGP_GetString(&szBuf, szName);
         UGP_GetString(&szBuf, szMode);
         UGP_GetString(&szBuf, szMap);
+        // info that ends before its last field is not read
+        if (szBuf + 4 > szRecvEnd)
+            return UGP_ReceiveIgnore(pPI, szBuf);
         byte ucPlayers = (byte)UGP_GetUChar(&szBuf);
         byte ucMaxPlayers = (byte)UGP_GetUChar(&szBuf);
         byte ucGame = (byte)UGP_GetUChar(&szBuf);    // 1 GTA3, 2 GTA:VC
@@ -285,7 +291,7 @@ internal unsafe partial class Module1
 
     internal static uint UGP_ReceivePlayers(ugp_parse_info* pPI, byte* szBuf)
     {
-        sbyte* szPlayer = stackalloc sbyte[256];
+        sbyte* szPlayer = stackalloc sbyte[1024];    // as long as a datagram
         byte ucPlayers = (byte)UGP_GetUChar(&szBuf);
         string[] szNames = new string[ucPlayers];
         int[] iScores = new int[ucPlayers];
@@ -294,6 +300,9 @@ internal unsafe partial class Module1
         for (byte uc = 0; uc < ucPlayers; uc++)
         {
             UGP_GetString(&szBuf, szPlayer);
+            // a list that ends before its last player is not read
+            if (szBuf + 4 > szRecvEnd)
+                return UGP_ReceiveIgnore(pPI, szBuf);
             szNames[uc] = new string(szPlayer);
             iScores[uc] = *(int*)szBuf;
             szBuf += 4;

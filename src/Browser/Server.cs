@@ -110,7 +110,7 @@ namespace LUBrowser
         {
             System.DateTime time = new System.DateTime( 0 );
             time = System.DateTime.UtcNow;
-            m_iQueryTime = time.Millisecond;
+            m_iQueryTime = time.Ticks / System.TimeSpan.TicksPerMillisecond;
 
             CServerQuery.Query( m_szIP, m_usPort );
         }
@@ -119,7 +119,7 @@ namespace LUBrowser
         {
             System.DateTime time = new System.DateTime( 0 );
             time = System.DateTime.UtcNow;
-            m_iQueryTime = time.Millisecond;
+            m_iQueryTime = time.Ticks / System.TimeSpan.TicksPerMillisecond;
 
             CServerQuery.Ping( m_szIP, m_usPort );
         }
@@ -128,7 +128,7 @@ namespace LUBrowser
         {
             System.DateTime time = new System.DateTime( 0 );
             time = System.DateTime.UtcNow;
-            m_iQueryTime = time.Millisecond;
+            m_iQueryTime = time.Ticks / System.TimeSpan.TicksPerMillisecond;
 
             CServerQuery.Players( m_szIP, m_usPort );
         }
@@ -137,7 +137,7 @@ namespace LUBrowser
         {
             System.DateTime time = new System.DateTime( 0 );
             time = System.DateTime.UtcNow;
-            m_iQueryTime = time.Millisecond;
+            m_iQueryTime = time.Ticks / System.TimeSpan.TicksPerMillisecond;
 
             CServerQuery.QueryAndPlayers( m_szIP, m_usPort );
         }

@@ -16,7 +16,23 @@ internal unsafe partial class Module1
 
     internal static unsafe void UGP_GetString(byte** szBuf, sbyte* szRet)
     {
-        uint uiLen = UGP_GetUChar(szBuf);  // do not include the extra byte the encoder added
+        uint uiByte = UGP_GetUChar(szBuf);
+        uint uiLen = uiByte & 0x7F;  // do not include the extra byte the encoder added
+
+        // the rest of the length, 7 bits a byte, as UGP_SndBufAdd_UInt wrote it
+        for (int iShift = 7; (uiByte & 0x80) == 0x80 && *szBuf < szRecvEnd; iShift += 7)
+        {
+            uiByte = UGP_GetUChar(szBuf);
+            uiLen |= (uiByte & 0x7F) << iShift;
+        }
+
+        // a string that runs past the end of the datagram is not read
+        if (uiLen > szRecvEnd - *szBuf)
+        {
+            *szRet = 0;
+            (*szBuf) = szRecvEnd;
+            return;
+        }
 
         memcpy((void*)szRet, (void*)(*szBuf), uiLen);
 
@@ -28,14 +44,14 @@ internal unsafe partial class Module1
         // length of the string with its terminator
         uint uiStrLen = (uint)strlen((sbyte*)szAddBuf) + 1;
 
+        UGP_SndBufAdd_UInt(pPI, uiStrLen);
+
         // don't add it if it would run past the end of the send buffer
-        if ((*pPI).pSndBufCur + uiStrLen >= (*pPI).pSndBufEnd)
+        if ((*pPI).pSndBufCur + uiStrLen > (*pPI).pSndBufEnd)
         {
             (*pPI).pSndBufCur = (*pPI).pSndBufEnd;
             return;
         }
-
-        UGP_SndBufAdd_UInt(pPI, uiStrLen);
 
         // copy the bytes and the trailing '\0'
         memcpy((*pPI).pSndBufCur, szAddBuf, uiStrLen);

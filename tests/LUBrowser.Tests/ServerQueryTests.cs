@@ -1,5 +1,7 @@
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -16,18 +18,30 @@ namespace LUBrowser.Tests
             return fav;
         }
 
+        // a server of the test's own on 127.0.0.1: it takes the browser's request, then sends the replies
+        static void Answer(UdpClient server, int delay, params byte[][] replies)
+        {
+            IPEndPoint from = null;
+            server.Client.ReceiveTimeout = 2000;
+            server.Receive(ref from);
+            Thread.Sleep(delay);
+            foreach (byte[] reply in replies)
+                server.Send(reply, reply.Length, from);
+        }
+
         [Fact]
         public void Query_FillsTheServerFromItsInfoAndPingReplies()
         {
             int port = FreePort();
-            StartServer(port, "--name", "Liberty City Stunts", "--mode", "Stunt", "--map", "Portland",
+            string name = "Liberty City Stunts " + new string('x', 120);    // a length of two bytes
+            StartServer(port, "--name", name, "--mode", "Stunt", "--map", "Portland",
                 "--max", "24", "--game", "2", "--password", "pw", "--player", "Tommy:5");
             OpenBrowser();
             CServers fav = NewFav(port);
 
             fav.Query();
 
-            WaitFor(() => fav.GetName() == "Liberty City Stunts" && fav.GetPing() < 9999);
+            WaitFor(() => fav.GetName() == name && fav.GetPing() < 9999);
             Assert.True(fav.GetHasData());
             Assert.Equal("Stunt", fav.GetMode());
             Assert.Equal("Portland", fav.GetMap());
@@ -35,6 +49,16 @@ namespace LUBrowser.Tests
             Assert.Equal(24, fav.GetMaxPlayers());
             Assert.Equal(2, fav.GetGame());
             Assert.True(fav.GetLocked());
+
+            // a ping answered in a later second is the whole time it took
+            using (UdpClient late = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                CServers slow = NewFav(((IPEndPoint)late.Client.LocalEndPoint).Port);
+                slow.Ping();
+                Answer(late, 1500, new byte[] { 0, Module1.UGP_MSG_PING });
+                WaitFor(() => slow.GetHasData());
+                Assert.InRange(slow.GetPing(), 1500, 2500);
+            }
         }
 
         [Fact]
@@ -58,6 +82,17 @@ namespace LUBrowser.Tests
             fav.QueryPlayers();
             WaitFor(() => fav.GetPlayerName(0) == "Luis");
             Assert.Null(fav.GetPlayer(1));
+
+            // a list that ends before its count of players is not read; the ping after it is
+            using (UdpClient bad = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                CServers other = NewFav(((IPEndPoint)bad.Client.LocalEndPoint).Port);
+                other.QueryPlayers();
+                Answer(bad, 0, new byte[] { 0, Module1.UGP_MSG_PLAYERS, 3, 2, (byte)'A', 0, 1, 0, 0, 0 },
+                    new byte[] { 0, Module1.UGP_MSG_PING });
+                WaitFor(() => other.GetHasData());
+                Assert.Null(other.GetPlayer(0));
+            }
         }
 
         [Fact]

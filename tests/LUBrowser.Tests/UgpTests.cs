@@ -15,7 +15,7 @@ namespace LUBrowser.Tests
         [Fact]
         public void SndBufAdd_String_IsReadBackByGetString_AndOneThatDoesNotFitFillsTheBuffer()
         {
-            byte* buf = stackalloc byte[12];
+            byte* buf = stackalloc byte[130];
             sbyte* read = stackalloc sbyte[64];
             ugp_parse_info pi = SendBuffer(buf, 12);
             byte[] text = Encoding.ASCII.GetBytes("Portland\0");
@@ -26,6 +26,7 @@ namespace LUBrowser.Tests
             Assert.Equal(10, pi.pSndBufCur - buf);    // length with its NUL, the bytes, the NUL
             Assert.Equal(9, buf[0]);
             byte* cur = buf;
+            Module1.szRecvEnd = pi.pSndBufCur;
             Module1.UGP_GetString(&cur, read);
             Assert.Equal("Portland", new string(read));
             Assert.True(cur == pi.pSndBufCur);
@@ -33,6 +34,14 @@ namespace LUBrowser.Tests
             fixed (byte* p = text)
                 Module1.UGP_SndBufAdd_String(&pi, p);
             Assert.True(pi.pSndBufCur == pi.pSndBufEnd);
+
+            // 127 characters and their NUL take a two-byte length: with room for a one-byte one, nothing goes past the end
+            pi = SendBuffer(buf, 129);
+            buf[129] = 0xEE;
+            fixed (byte* p = Encoding.ASCII.GetBytes(new string('x', 127) + "\0"))
+                Module1.UGP_SndBufAdd_String(&pi, p);
+            Assert.True(pi.pSndBufCur == pi.pSndBufEnd);
+            Assert.Equal(0xEE, buf[129]);
         }
 
         [Fact]
@@ -98,12 +107,18 @@ namespace LUBrowser.Tests
 
             addr.sin_port = Module1.htons(2302);
             fixed (byte* p = info)
+            {
+                Module1.szRecvEnd = p + info.Length;
                 Module1.UGP_Receive(&pi, p);
+            }
             Assert.False(fav.GetHasData());
 
             addr.sin_port = Module1.htons(2301);
             fixed (byte* p = info)
+            {
+                Module1.szRecvEnd = p + info.Length;
                 Assert.Equal(254u, Module1.UGP_Receive(&pi, p));
+            }
             Assert.True(fav.GetHasData());
             Assert.Equal("A", fav.GetName());
             Assert.Equal(3, fav.GetPlayers());
