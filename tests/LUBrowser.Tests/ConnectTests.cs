@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -72,6 +74,29 @@ namespace LUBrowser.Tests
             Assert.Equal(new[] { "gta-vc.exe -hook -ip 127.0.0.1 -port " + port + " -nick Tommy" }, StubLogLines());
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Unleashed Games"))
                 Assert.Equal(Path.Combine(Stubs, "gta-vc.exe"), key.GetValue("gtavc_exe"));
+        }
+
+        [Fact]
+        public void Connect_StartsNothingForAServerOfNoKnownGame_NorOnADoubleClickWithNoRowSelected()
+        {
+            Form1 browser = OpenBrowser();
+            ListView favs = browser.GetFavList();
+            AddServer(browser, "127.0.0.1:" + FreePort());    // nothing answers there: its game stays unknown
+            Select(favs, 0);
+
+            Dialogs(() => Click(browser, "toolStripConnect"), dialog => Control<Button>(dialog, "btnOK").PerformClick());
+
+            favs.Items[0].Selected = false;
+            Pump();
+            Form shown = null;
+            using (System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                close.Tick += delegate { shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal); shown?.Close(); };
+                close.Start();
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(favs, new object[] { EventArgs.Empty });
+            }
+            Assert.Null(shown);
+            Assert.Empty(StubLogLines());
         }
 
         [Fact]

@@ -2244,6 +2244,11 @@ namespace LUBrowser
                     startGame.StartInfo.WorkingDirectory = vcleftPart;
                     startGame.StartInfo.FileName = vcrightPart;
                 }
+                else
+                {
+                    //  No server, or not a game we know how to start
+                    return;
+                }
 
                 if (CServerInfo.bLocked != true)
                 {
@@ -2258,6 +2263,7 @@ namespace LUBrowser
 
                 // And launch
                 startGame.Start();
+                startGame.Dispose();
             }
         }
 
@@ -2585,7 +2591,7 @@ namespace LUBrowser
                 appDataFolder = System.IO.Path.Combine(appDataFolder, "Unleashed Games/LU");
                 Directory.CreateDirectory(appDataFolder);
 
-                Favs = new XmlTextWriter(appDataFolder + "/Favourites.xml", Encoding.ASCII);
+                Favs = new XmlTextWriter(appDataFolder + "/Favourites.xml", Encoding.UTF8);
                 Favs.WriteStartDocument();
 
                 uint maxFavs = 0;
@@ -2631,7 +2637,7 @@ namespace LUBrowser
 
 		private void listViewFavs_DoubleClick(object sender, EventArgs e)
 		{
-            if (listViewFavs.Items.Count > 0)
+            if (listViewFavs.SelectedItems.Count > 0)
             {
                 StartGame();
             }
@@ -2662,7 +2668,7 @@ namespace LUBrowser
 
         private void listViewInternet_DoubleClick(object sender, EventArgs e)
         {
-            if (listViewInternet.Items.Count > 0)
+            if (listViewInternet.SelectedItems.Count > 0)
             {
                 StartGame();
             }
@@ -2670,7 +2676,7 @@ namespace LUBrowser
 
         private void listViewOfficial_DoubleClick(object sender, EventArgs e)
         {
-            if (listViewOfficial.Items.Count > 0)
+            if (listViewOfficial.SelectedItems.Count > 0)
             {
                 StartGame();
             }
