@@ -101,12 +101,10 @@ internal unsafe partial class Module1
     [STAThread]
     internal static int main(string[] args)
     {
-        int b = 0;
         System.Windows.Forms.Application.EnableVisualStyles();
         System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
         System.Windows.Forms.Application.Run(new LUBrowser.Form1());
-        b = 0;
-        return b;
+        return 0;
     }
 
     internal static void InitWinSock()
@@ -162,8 +160,7 @@ internal unsafe partial class Module1
 
     internal static int UGP_IsBanned(void* SockAddr, int SockAddrLen)
     {
-        int b = 0;
-        return b;
+        return 0;
     }
 
     internal static void UGP_UpdateServerData(ugp_serverdata* pSD)
@@ -178,15 +175,12 @@ internal unsafe partial class Module1
 
     internal static uint UGP_ReceivePing(ugp_parse_info* pPI, byte* szBuf)
     {
-        LUBrowser.CServers favServer = null;
-        LUBrowser.CServers internetServer = null;
-        LUBrowser.CServers officialServer = null;
         sockaddr_in* pAddr = (sockaddr_in*)(*pPI).lpSockAddr;
         ushort usPort = htons(pAddr->sin_port);
 
-        favServer = LUBrowser.CServerManager.FindFav(new string(inet_ntoa(pAddr->sin_addr)).ToString(), usPort);
-        internetServer = LUBrowser.CServerManager.FindInternet(new string(inet_ntoa(pAddr->sin_addr)).ToString(), usPort);
-        officialServer = LUBrowser.CServerManager.FindOfficial(new string(inet_ntoa(pAddr->sin_addr)).ToString(), usPort);
+        LUBrowser.CServers favServer = LUBrowser.CServerManager.FindFav(new string(inet_ntoa(pAddr->sin_addr)), usPort);
+        LUBrowser.CServers internetServer = LUBrowser.CServerManager.FindInternet(new string(inet_ntoa(pAddr->sin_addr)), usPort);
+        LUBrowser.CServers officialServer = LUBrowser.CServerManager.FindOfficial(new string(inet_ntoa(pAddr->sin_addr)), usPort);
 
         if (favServer != null)
         {
@@ -218,8 +212,7 @@ internal unsafe partial class Module1
             officialServer.SetHasData(true);
         }
 
-        uint ret = 254;
-        return ret;
+        return 254;
     }
 
     // hands a datagram to the handler of its message id
@@ -285,8 +278,7 @@ internal unsafe partial class Module1
             pServer.SetHasData(true);
         }
 
-        uint ret = 254;
-        return ret;
+        return 254;
     }
 
     internal static uint UGP_ReceivePlayers(ugp_parse_info* pPI, byte* szBuf)
@@ -322,14 +314,12 @@ internal unsafe partial class Module1
             }
         }
 
-        uint ret = 254;
-        return ret;
+        return 254;
     }
 
     internal static long time(long* _Time)
     {
-        long t = _time64(_Time);
-        return t;
+        return _time64(_Time);
     }
 
     internal static void memand(void* pDest, void* pSource, int size)
@@ -369,6 +359,6 @@ internal unsafe partial class Module1
                 memset((byte*)pData + uiNumBytes, 0, uiDataLen - uiNumBytes);
 
             break;
-        } while (1 != 0);
+        } while (true);
     }
 }

@@ -49,8 +49,8 @@ internal unsafe struct ugp_parse_info
     internal void* lpSockAddr;      // sockaddr_in of the peer
     internal int iSockAddrLen;
     internal uint lpUser;           // the socket
-    internal int iMsgID;            // +40: message id the header carries (255 an error)
-    internal byte ucFlags;          // +44: header flags (1 sent immediately)
+    internal int iMsgID;            // message id the header carries (255 an error)
+    internal byte ucFlags;          // header flags (1 sent immediately)
 }
 
 internal struct ugp_serverdata

@@ -5,10 +5,8 @@ internal unsafe partial class Module1
 {
     public static bool IsInteger(String strNumber)
     {
-        Regex objNotIntPattern = null;
-        Regex objIntPattern = null;
-        objNotIntPattern = new Regex("[^0-9-]");
-        objIntPattern = new Regex("^-[0-9]+$|^[0-9]+$");
+        Regex objNotIntPattern = new Regex("[^0-9-]");
+        Regex objIntPattern = new Regex("^-[0-9]+$|^[0-9]+$");
         return !objNotIntPattern.IsMatch(strNumber) && objIntPattern.IsMatch(strNumber);
     }
 
@@ -34,7 +32,7 @@ internal unsafe partial class Module1
             return;
         }
 
-        memcpy((void*)szRet, (void*)(*szBuf), uiLen);
+        memcpy(szRet, *szBuf, uiLen);
 
         (*szBuf) += uiLen;
     }
@@ -63,23 +61,20 @@ internal unsafe partial class Module1
     {
         (*pPI).pSndBufCur = (*pPI).pSndBufSOH;
         UGP_SndBufAdd_UChar(pPI, ucError);
-        *(int*)((byte*)pPI + 40) = 255;
-        uint ret = 255;
-        return ret;
+        (*pPI).iMsgID = 255;
+        return 255;
     }
 
     internal static unsafe uint UGP_ReceiveIgnore(ugp_parse_info* pPI, byte* szBuf)
     {
-        uint ret = 255;
-        return ret;
+        return 255;
     }
 
     internal static void UGP_SendImmediate(ugp_parse_info* pPI)
     {
-        byte* pBufStart;
-        pBufStart = pPI->pSndBufSOH;
+        byte* pBufStart = pPI->pSndBufSOH;
 
-        *((byte*)pPI + 44) |= 1;
+        (*pPI).ucFlags |= 1;
 
         pBufStart = UGP_CreateHeaderReverse(pPI, pBufStart);
         // finally send it
