@@ -108,8 +108,7 @@ namespace LUBrowser
 
         public void Query( )
         {
-            System.DateTime time = new System.DateTime( 0 );
-            time = System.DateTime.UtcNow;
+            System.DateTime time = System.DateTime.UtcNow;
             m_iQueryTime = time.Ticks / System.TimeSpan.TicksPerMillisecond;
 
             CServerQuery.Query( m_szIP, m_usPort );
@@ -117,8 +116,7 @@ namespace LUBrowser
 
         public void Ping( )
         {
-            System.DateTime time = new System.DateTime( 0 );
-            time = System.DateTime.UtcNow;
+            System.DateTime time = System.DateTime.UtcNow;
             m_iQueryTime = time.Ticks / System.TimeSpan.TicksPerMillisecond;
 
             CServerQuery.Ping( m_szIP, m_usPort );
@@ -126,8 +124,7 @@ namespace LUBrowser
 
         public void QueryPlayers( )
         {
-            System.DateTime time = new System.DateTime( 0 );
-            time = System.DateTime.UtcNow;
+            System.DateTime time = System.DateTime.UtcNow;
             m_iQueryTime = time.Ticks / System.TimeSpan.TicksPerMillisecond;
 
             CServerQuery.Players( m_szIP, m_usPort );
@@ -135,8 +132,7 @@ namespace LUBrowser
 
         public void QueryAndPlayers( )
         {
-            System.DateTime time = new System.DateTime( 0 );
-            time = System.DateTime.UtcNow;
+            System.DateTime time = System.DateTime.UtcNow;
             m_iQueryTime = time.Ticks / System.TimeSpan.TicksPerMillisecond;
 
             CServerQuery.QueryAndPlayers( m_szIP, m_usPort );
@@ -150,8 +146,6 @@ namespace LUBrowser
             {
                 if ( m_Players[ucCount] != null )
                 {
-                    System.IDisposable player = m_Players[ucCount] as System.IDisposable;
-                    if ( player != null ) {player.Dispose();}
                     m_Players[ucCount] = null;
                     ucPlayers++;
                 }
@@ -168,8 +162,6 @@ namespace LUBrowser
                 // if there's already a player there overwrite it
                 if ( m_Players[uc] != null )
                 {
-                    System.IDisposable player = m_Players[uc] as System.IDisposable;
-                    if ( player != null ) {player.Dispose();}
                     m_Players[uc] = null;
                 }
                 pPlayer = new ServerPlayers();
@@ -186,8 +178,6 @@ namespace LUBrowser
         {
             if ( uc < 50 && m_Players[uc] != null )
             {
-                System.IDisposable player = m_Players[uc] as System.IDisposable;
-                if ( player != null ) {player.Dispose();}
                 m_Players[uc] = null;
             }
         }
@@ -512,8 +502,6 @@ namespace LUBrowser
                     } break;
                 }
 
-                System.IDisposable server = p as System.IDisposable;
-                if ( server != null ) {server.Dispose();}
                 return true;
             }
             return false;
@@ -521,15 +509,12 @@ namespace LUBrowser
 
         public static bool RemoveFav( uint ui )
         {
-            CServers pServer = null;
-            pServer = FindFav( ui );
+            CServers pServer = FindFav( ui );
             if ( pServer != null )
             {
                 m_FavServers[ui] = null;
                 m_uiFavourites--;
 
-                System.IDisposable server = pServer as System.IDisposable;
-                if ( server != null ) {server.Dispose();}
                 return true;
             }
             return false;
@@ -537,15 +522,12 @@ namespace LUBrowser
 
         public static bool RemoveInternet( uint ui )
         {
-            CServers pServer = null;
-            pServer = FindInternet( ui );
+            CServers pServer = FindInternet( ui );
             if ( pServer != null )
             {
                 m_InternetServers[ui] = null;
                 m_uiInternet--;
 
-                System.IDisposable server = pServer as System.IDisposable;
-                if ( server != null ) {server.Dispose();}
                 return true;
             }
             return false;
@@ -553,15 +535,12 @@ namespace LUBrowser
 
         public static bool RemoveOfficial( uint ui )
         {
-            CServers pServer = null;
-            pServer = FindOfficial( ui );
+            CServers pServer = FindOfficial( ui );
             if ( pServer != null )
             {
                 m_OfficialServers[ui] = null;
                 m_uiOfficial--;
 
-                System.IDisposable server = pServer as System.IDisposable;
-                if ( server != null ) {server.Dispose();}
                 return true;
             }
             return false;
@@ -575,8 +554,6 @@ namespace LUBrowser
             {
                 if ( m_FavServers[ui] != null )
                 {
-                    System.IDisposable server = m_FavServers[ui] as System.IDisposable;
-                    if ( server != null ) {server.Dispose();}
                     m_FavServers[ui] = null;
                     uiCount++;
                 }
@@ -590,8 +567,6 @@ namespace LUBrowser
             {
                 if ( m_InternetServers[ui] != null )
                 {
-                    System.IDisposable server = m_InternetServers[ui] as System.IDisposable;
-                    if ( server != null ) {server.Dispose();}
                     m_InternetServers[ui] = null;
                     uiCount++;
                 }
@@ -605,8 +580,6 @@ namespace LUBrowser
             {
                 if ( m_OfficialServers[ui] != null )
                 {
-                    System.IDisposable server = m_OfficialServers[ui] as System.IDisposable;
-                    if ( server != null ) {server.Dispose();}
                     m_OfficialServers[ui] = null;
                     uiCount++;
                 }
@@ -623,8 +596,6 @@ namespace LUBrowser
             {
                 if ( m_FavServers[ui] != null )
                 {
-                    System.IDisposable server = m_FavServers[ui] as System.IDisposable;
-                    if ( server != null ) {server.Dispose();}
                     m_FavServers[ui] = null;
                     uiCount++;
                 }
@@ -641,8 +612,6 @@ namespace LUBrowser
             {
                 if ( m_InternetServers[ui] != null )
                 {
-                    System.IDisposable server = m_InternetServers[ui] as System.IDisposable;
-                    if ( server != null ) {server.Dispose();}
                     m_InternetServers[ui] = null;
                     uiCount++;
                 }
@@ -659,8 +628,6 @@ namespace LUBrowser
             {
                 if ( m_OfficialServers[ui] != null )
                 {
-                    System.IDisposable server = m_OfficialServers[ui] as System.IDisposable;
-                    if ( server != null ) {server.Dispose();}
                     m_OfficialServers[ui] = null;
                     uiCount++;
                 }
