@@ -189,11 +189,8 @@ namespace LUBrowser
 
         private void InitializeComponent()
         {
-            ToolStripItem[] toolStripItemArr1 = null;
-            ComponentResourceManager componentResourceManager = null;
-            ColumnHeader[] columnHeaderArr1 = null;
             this.components = new System.ComponentModel.Container();
-            componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(LUBrowser.Form1));
+            ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(LUBrowser.Form1));
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importFavouritesListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -368,24 +365,22 @@ namespace LUBrowser
             this.groupBox2.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
             base.SuspendLayout();
-            toolStripItemArr1 = new ToolStripItem[5];
-            toolStripItemArr1[0] = this.fileToolStripMenuItem;
-            toolStripItemArr1[1] = this.viewToolStripMenuItem;
-            toolStripItemArr1[2] = this.serversToolStripMenuItem;
-            toolStripItemArr1[3] = this.toolsToolStripMenuItem;
-            toolStripItemArr1[4] = this.helpToolStripMenuItem;
-            this.menuStrip1.Items.AddRange(toolStripItemArr1);
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.fileToolStripMenuItem,
+                this.viewToolStripMenuItem,
+                this.serversToolStripMenuItem,
+                this.toolsToolStripMenuItem,
+                this.helpToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(784, 24);
             this.menuStrip1.TabIndex = 0;
             this.menuStrip1.Text = "menuStrip1";
-            toolStripItemArr1 = new ToolStripItem[4];
-            toolStripItemArr1[0] = this.importFavouritesListToolStripMenuItem;
-            toolStripItemArr1[1] = this.exportFavouritesListToolStripMenuItem;
-            toolStripItemArr1[2] = this.toolStripMenuItem1;
-            toolStripItemArr1[3] = this.exitToolStripMenuItem;
-            this.fileToolStripMenuItem.DropDownItems.AddRange(toolStripItemArr1);
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.importFavouritesListToolStripMenuItem,
+                this.exportFavouritesListToolStripMenuItem,
+                this.toolStripMenuItem1,
+                this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
             this.fileToolStripMenuItem.Text = "File";
@@ -401,11 +396,10 @@ namespace LUBrowser
             this.exitToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
             this.exitToolStripMenuItem.Text = "Exit";
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
-            toolStripItemArr1 = new ToolStripItem[3];
-            toolStripItemArr1[0] = this.menuFilter;
-            toolStripItemArr1[1] = this.toolStripMenuItem2;
-            toolStripItemArr1[2] = this.menuStatusBar;
-            this.viewToolStripMenuItem.DropDownItems.AddRange(toolStripItemArr1);
+            this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.menuFilter,
+                this.toolStripMenuItem2,
+                this.menuStatusBar});
             this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
             this.viewToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
             this.viewToolStripMenuItem.Text = "View";
@@ -422,18 +416,17 @@ namespace LUBrowser
             this.menuStatusBar.Size = new System.Drawing.Size(167, 22);
             this.menuStatusBar.Text = "Status Bar";
             this.menuStatusBar.Click += new System.EventHandler(this.menuStatusBar_Click);
-            toolStripItemArr1 = new ToolStripItem[10];
-            toolStripItemArr1[0] = this.connectToolStripMenuItem;
-            toolStripItemArr1[1] = this.toolStripMenuItem3;
-            toolStripItemArr1[2] = this.addServerToolStripMenuItem;
-            toolStripItemArr1[3] = this.deleteServerToolStripMenuItem;
-            toolStripItemArr1[4] = this.refreshServerToolStripMenuItem;
-            toolStripItemArr1[5] = this.toolStripMenuItem4;
-            toolStripItemArr1[6] = this.masterServerUpdateToolStripMenuItem;
-            toolStripItemArr1[7] = this.toolStripMenuItem5;
-            toolStripItemArr1[8] = this.copyServerInfoToolStripMenuItem;
-            toolStripItemArr1[9] = this.serverPropertiesToolStripMenuItem;
-            this.serversToolStripMenuItem.DropDownItems.AddRange(toolStripItemArr1);
+            this.serversToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.connectToolStripMenuItem,
+                this.toolStripMenuItem3,
+                this.addServerToolStripMenuItem,
+                this.deleteServerToolStripMenuItem,
+                this.refreshServerToolStripMenuItem,
+                this.toolStripMenuItem4,
+                this.masterServerUpdateToolStripMenuItem,
+                this.toolStripMenuItem5,
+                this.copyServerInfoToolStripMenuItem,
+                this.serverPropertiesToolStripMenuItem});
             this.serversToolStripMenuItem.Name = "serversToolStripMenuItem";
             this.serversToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
             this.serversToolStripMenuItem.Text = "Servers";
@@ -481,13 +474,12 @@ namespace LUBrowser
             this.serverPropertiesToolStripMenuItem.Name = "serverPropertiesToolStripMenuItem";
             this.serverPropertiesToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
             this.serverPropertiesToolStripMenuItem.Text = "Server Properties";
-            toolStripItemArr1 = new ToolStripItem[5];
-            toolStripItemArr1[0] = this.buildModeToolStripMenuItem;
-            toolStripItemArr1[1] = this.toolStripMenuItem6;
-            toolStripItemArr1[2] = this.remoteConsoleToolStripMenuItem;
-            toolStripItemArr1[3] = this.toolStripMenuItem7;
-            toolStripItemArr1[4] = this.settingsToolStripMenuItem;
-            this.toolsToolStripMenuItem.DropDownItems.AddRange(toolStripItemArr1);
+            this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.buildModeToolStripMenuItem,
+                this.toolStripMenuItem6,
+                this.remoteConsoleToolStripMenuItem,
+                this.toolStripMenuItem7,
+                this.settingsToolStripMenuItem});
             this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
             this.toolsToolStripMenuItem.Size = new System.Drawing.Size(48, 20);
             this.toolsToolStripMenuItem.Text = "Tools";
@@ -508,12 +500,11 @@ namespace LUBrowser
             this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
             this.settingsToolStripMenuItem.Size = new System.Drawing.Size(161, 22);
             this.settingsToolStripMenuItem.Text = "Settings";
-            toolStripItemArr1 = new ToolStripItem[4];
-            toolStripItemArr1[0] = this.helpTopicsToolStripMenuItem;
-            toolStripItemArr1[1] = this.vCMPWebsiteToolStripMenuItem;
-            toolStripItemArr1[2] = this.toolStripMenuItem8;
-            toolStripItemArr1[3] = this.aboutToolStripMenuItem;
-            this.helpToolStripMenuItem.DropDownItems.AddRange(toolStripItemArr1);
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.helpTopicsToolStripMenuItem,
+                this.vCMPWebsiteToolStripMenuItem,
+                this.toolStripMenuItem8,
+                this.aboutToolStripMenuItem});
             this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
             this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
             this.helpToolStripMenuItem.Text = "Help";
@@ -533,26 +524,25 @@ namespace LUBrowser
             this.aboutToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.aboutToolStripMenuItem.Text = "About";
             this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
-            toolStripItemArr1 = new ToolStripItem[18];
-            toolStripItemArr1[0] = this.toolStripConnect;
-            toolStripItemArr1[1] = this.toolStripSeparator1;
-            toolStripItemArr1[2] = this.toolStripAddServer;
-            toolStripItemArr1[3] = this.toolStripDeleteServer;
-            toolStripItemArr1[4] = this.toolStripRefreshServer;
-            toolStripItemArr1[5] = this.toolStripSeparator2;
-            toolStripItemArr1[6] = this.toolStripMSU;
-            toolStripItemArr1[7] = this.toolStripSeparator3;
-            toolStripItemArr1[8] = this.toolStripCSI;
-            toolStripItemArr1[9] = this.toolStripSrvProps;
-            toolStripItemArr1[10] = this.toolStripSeparator4;
-            toolStripItemArr1[11] = this.toolStripRemoteConsole;
-            toolStripItemArr1[12] = this.toolStripSettings;
-            toolStripItemArr1[13] = this.toolStripSeparator5;
-            toolStripItemArr1[14] = this.toolStripBuild;
-            toolStripItemArr1[15] = this.toolStripSeparator6;
-            toolStripItemArr1[16] = this.toolStriplblName;
-            toolStripItemArr1[17] = this.toolStriptxtName;
-            this.toolStrip1.Items.AddRange(toolStripItemArr1);
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.toolStripConnect,
+                this.toolStripSeparator1,
+                this.toolStripAddServer,
+                this.toolStripDeleteServer,
+                this.toolStripRefreshServer,
+                this.toolStripSeparator2,
+                this.toolStripMSU,
+                this.toolStripSeparator3,
+                this.toolStripCSI,
+                this.toolStripSrvProps,
+                this.toolStripSeparator4,
+                this.toolStripRemoteConsole,
+                this.toolStripSettings,
+                this.toolStripSeparator5,
+                this.toolStripBuild,
+                this.toolStripSeparator6,
+                this.toolStriplblName,
+                this.toolStriptxtName});
             this.toolStrip1.Location = new System.Drawing.Point(0, 24);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(784, 25);
@@ -651,9 +641,8 @@ namespace LUBrowser
             this.toolStriptxtName.Name = "toolStriptxtName";
             this.toolStriptxtName.Size = new System.Drawing.Size(100, 25);
             this.toolStriptxtName.Text = "Unknown";
-            toolStripItemArr1 = new ToolStripItem[1];
-            toolStripItemArr1[0] = this.statusBarText1;
-            this.statusStrip1.Items.AddRange(toolStripItemArr1);
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.statusBarText1});
             this.statusStrip1.Location = new System.Drawing.Point(0, 542);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(784, 22);
@@ -704,14 +693,13 @@ namespace LUBrowser
             this.splitContainer1.TabIndex = 1;
             this.listViewFavs.AllowColumnReorder = true;
             this.listViewFavs.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            columnHeaderArr1 = new ColumnHeader[6];
-            columnHeaderArr1[0] = this.columnHeaderLocked;
-            columnHeaderArr1[1] = this.columnHeaderHost;
-            columnHeaderArr1[2] = this.columnHeaderPlayers;
-            columnHeaderArr1[3] = this.columnHeaderPing;
-            columnHeaderArr1[4] = this.columnHeaderMode;
-            columnHeaderArr1[5] = this.columnHeaderMap;
-            this.listViewFavs.Columns.AddRange(columnHeaderArr1);
+            this.listViewFavs.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+                this.columnHeaderLocked,
+                this.columnHeaderHost,
+                this.columnHeaderPlayers,
+                this.columnHeaderPing,
+                this.columnHeaderMode,
+                this.columnHeaderMap});
             this.listViewFavs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listViewFavs.FullRowSelect = true;
             this.listViewFavs.GridLines = true;
@@ -743,10 +731,9 @@ namespace LUBrowser
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "Locked.jpg");
             this.imageList1.Images.SetKeyName(1, "Unlocked.jpg");
-            columnHeaderArr1 = new ColumnHeader[2];
-            columnHeaderArr1[0] = this.columnFavsPlayers;
-            columnHeaderArr1[1] = this.columnFavsScore;
-            this.listViewFavsPlayers.Columns.AddRange(columnHeaderArr1);
+            this.listViewFavsPlayers.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+                this.columnFavsPlayers,
+                this.columnFavsScore});
             this.listViewFavsPlayers.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listViewFavsPlayers.FullRowSelect = true;
             this.listViewFavsPlayers.GridLines = true;
@@ -888,14 +875,13 @@ namespace LUBrowser
             this.splitContainer5.TabIndex = 0;
             this.listViewInternet.AllowColumnReorder = true;
             this.listViewInternet.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            columnHeaderArr1 = new ColumnHeader[6];
-            columnHeaderArr1[0] = this.columnHeader1;
-            columnHeaderArr1[1] = this.columnHeader2;
-            columnHeaderArr1[2] = this.columnHeader3;
-            columnHeaderArr1[3] = this.columnHeader4;
-            columnHeaderArr1[4] = this.columnHeader5;
-            columnHeaderArr1[5] = this.columnHeader6;
-            this.listViewInternet.Columns.AddRange(columnHeaderArr1);
+            this.listViewInternet.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+                this.columnHeader1,
+                this.columnHeader2,
+                this.columnHeader3,
+                this.columnHeader4,
+                this.columnHeader5,
+                this.columnHeader6});
             this.listViewInternet.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listViewInternet.FullRowSelect = true;
             this.listViewInternet.GridLines = true;
@@ -923,10 +909,9 @@ namespace LUBrowser
             this.columnHeader5.Width = 120;
             this.columnHeader6.Text = "Map";
             this.columnHeader6.Width = 80;
-            columnHeaderArr1 = new ColumnHeader[2];
-            columnHeaderArr1[0] = this.columnHeader13;
-            columnHeaderArr1[1] = this.columnHeader14;
-            this.listViewInternetPlayers.Columns.AddRange(columnHeaderArr1);
+            this.listViewInternetPlayers.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+                this.columnHeader13,
+                this.columnHeader14});
             this.listViewInternetPlayers.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listViewInternetPlayers.FullRowSelect = true;
             this.listViewInternetPlayers.GridLines = true;
@@ -1067,14 +1052,13 @@ namespace LUBrowser
             this.splitContainer6.TabIndex = 1;
             this.listViewOfficial.AllowColumnReorder = true;
             this.listViewOfficial.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            columnHeaderArr1 = new ColumnHeader[6];
-            columnHeaderArr1[0] = this.columnHeader7;
-            columnHeaderArr1[1] = this.columnHeader8;
-            columnHeaderArr1[2] = this.columnHeader9;
-            columnHeaderArr1[3] = this.columnHeader10;
-            columnHeaderArr1[4] = this.columnHeader11;
-            columnHeaderArr1[5] = this.columnHeader12;
-            this.listViewOfficial.Columns.AddRange(columnHeaderArr1);
+            this.listViewOfficial.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+                this.columnHeader7,
+                this.columnHeader8,
+                this.columnHeader9,
+                this.columnHeader10,
+                this.columnHeader11,
+                this.columnHeader12});
             this.listViewOfficial.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listViewOfficial.FullRowSelect = true;
             this.listViewOfficial.GridLines = true;
@@ -1102,10 +1086,9 @@ namespace LUBrowser
             this.columnHeader11.Width = 120;
             this.columnHeader12.Text = "Map";
             this.columnHeader12.Width = 80;
-            columnHeaderArr1 = new ColumnHeader[2];
-            columnHeaderArr1[0] = this.columnHeader15;
-            columnHeaderArr1[1] = this.columnHeader16;
-            this.listViewOfficialPlayers.Columns.AddRange(columnHeaderArr1);
+            this.listViewOfficialPlayers.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+                this.columnHeader15,
+                this.columnHeader16});
             this.listViewOfficialPlayers.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listViewOfficialPlayers.FullRowSelect = true;
             this.listViewOfficialPlayers.GridLines = true;
@@ -1222,19 +1205,18 @@ namespace LUBrowser
             this.folderBrowserDialog1.RootFolder = Environment.SpecialFolder.MyComputer;
             this.folderBrowserDialog1.ShowNewFolderButton = false;
             this.folderBrowserDialog1.HelpRequest += new System.EventHandler(this.folderBrowserDialog1_HelpRequest);
-            toolStripItemArr1 = new ToolStripItem[11];
-            toolStripItemArr1[0] = this.connectToolStripMenuItem1;
-            toolStripItemArr1[1] = this.toolStripMenuItem9;
-            toolStripItemArr1[2] = this.buildModeToolStripMenuItem1;
-            toolStripItemArr1[3] = this.toolStripMenuItem10;
-            toolStripItemArr1[4] = this.deleteToolStripMenuItem;
-            toolStripItemArr1[5] = this.refreshToolStripMenuItem;
-            toolStripItemArr1[6] = this.toolStripMenuItem11;
-            toolStripItemArr1[7] = this.copyServerInfoToolStripMenuItem1;
-            toolStripItemArr1[8] = this.serverPropertiesToolStripMenuItem1;
-            toolStripItemArr1[9] = this.toolStripMenuItem12;
-            toolStripItemArr1[10] = this.remoteConsoleToolStripMenuItem1;
-            this.contextMenuStrip1.Items.AddRange(toolStripItemArr1);
+            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.connectToolStripMenuItem1,
+                this.toolStripMenuItem9,
+                this.buildModeToolStripMenuItem1,
+                this.toolStripMenuItem10,
+                this.deleteToolStripMenuItem,
+                this.refreshToolStripMenuItem,
+                this.toolStripMenuItem11,
+                this.copyServerInfoToolStripMenuItem1,
+                this.serverPropertiesToolStripMenuItem1,
+                this.toolStripMenuItem12,
+                this.remoteConsoleToolStripMenuItem1});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(163, 182);
             this.connectToolStripMenuItem1.Name = "connectToolStripMenuItem1";
