@@ -179,11 +179,7 @@ namespace LUBrowser
             Module1.StopThread();
             if (components != null)
             {
-                IDisposable disposable = components;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                components.Dispose();
             }
         }
 
@@ -1305,8 +1301,7 @@ namespace LUBrowser
 
         private void AddNewFav()
         {
-            frmAddFav frmAddFav = null;
-            frmAddFav = new frmAddFav();
+            frmAddFav frmAddFav = new frmAddFav();
             frmAddFav.ShowDialog(this);
         }
 
@@ -1376,9 +1371,7 @@ namespace LUBrowser
 
         public ListView GetFavList()
         {
-            ListView favList = listViewFavs;
-
-            return favList;
+            return listViewFavs;
         }
 
         private byte GetGameOfSelected()
@@ -2108,21 +2101,21 @@ namespace LUBrowser
             string leftPart;
             string rightPart;
 
-            RegistryKey szk;
-            RegistryKey szsk;
+            RegistryKey key;
+            RegistryKey subKey;
             string vcleftPart;
             string vcrightPart;
-            RegistryKey vcszk;
-            RegistryKey vcszsk;
+            RegistryKey vcKey;
+            RegistryKey vcSubKey;
 
             leftPart = null;
             rightPart = null;
 
-            szk = null;
-            szsk = null;
+            key = null;
+            subKey = null;
 
-            vcszk = null;
-            vcszsk = null;
+            vcKey = null;
+            vcSubKey = null;
 
             CServerInfo.sServerName = GetNameOfSelected();
             CServerInfo.sAddress = GetIPOfSelected() + ":" + GetPortOfSelected();
@@ -2134,9 +2127,9 @@ namespace LUBrowser
             CServerInfo.sServerPass = "";
 
             frmGoGame = new frmStartGame();
-            DialogResult frmPopup = frmGoGame.ShowDialog(this);
+            DialogResult popupResult = frmGoGame.ShowDialog(this);
 
-            if (frmPopup == DialogResult.OK)
+            if (popupResult == DialogResult.OK)
             {
                 startGame = new Process();
 
@@ -2150,26 +2143,26 @@ namespace LUBrowser
 
                         if (folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
                         {
-                            szk = Registry.CurrentUser;
-                            szsk = szk.OpenSubKey("Software\\Unleashed Games", true);
-                            if (szsk == null)
+                            key = Registry.CurrentUser;
+                            subKey = key.OpenSubKey("Software\\Unleashed Games", true);
+                            if (subKey == null)
                             {
-                                szsk = szk.CreateSubKey("Software\\Unleashed Games");
+                                subKey = key.CreateSubKey("Software\\Unleashed Games");
                             }
 
                             sz3Dir = folderBrowserDialog1.SelectedPath;
-                            szsk.SetValue("gta3_exe", System.IO.Path.Combine(sz3Dir, "gta3.exe"));
+                            subKey.SetValue("gta3_exe", System.IO.Path.Combine(sz3Dir, "gta3.exe"));
 
-                            sz3Dir = (string)szsk.GetValue("gta3_exe");
+                            sz3Dir = (string)subKey.GetValue("gta3_exe");
 
-                            if (szsk != null)
+                            if (subKey != null)
                             {
-                                szsk.Close();
+                                subKey.Close();
                             }
 
-                            if (szk != null)
+                            if (key != null)
                             {
-                                szk.Close();
+                                key.Close();
                             }
                         }
                         else
@@ -2192,26 +2185,26 @@ namespace LUBrowser
 
                         if (folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
                         {
-                            vcszk = Registry.CurrentUser;
-                            vcszsk = vcszk.OpenSubKey("Software\\Unleashed Games", true);
-                            if (vcszsk == null)
+                            vcKey = Registry.CurrentUser;
+                            vcSubKey = vcKey.OpenSubKey("Software\\Unleashed Games", true);
+                            if (vcSubKey == null)
                             {
-                                vcszsk = vcszk.CreateSubKey("Software\\Unleashed Games");
+                                vcSubKey = vcKey.CreateSubKey("Software\\Unleashed Games");
                             }
 
                             szVCDir = folderBrowserDialog1.SelectedPath;
-                            vcszsk.SetValue("gtavc_exe", System.IO.Path.Combine(szVCDir, "gta-vc.exe"));
+                            vcSubKey.SetValue("gtavc_exe", System.IO.Path.Combine(szVCDir, "gta-vc.exe"));
 
-                            szVCDir = (string)vcszsk.GetValue("gtavc_exe");
+                            szVCDir = (string)vcSubKey.GetValue("gtavc_exe");
 
-                            if (vcszsk != null)
+                            if (vcSubKey != null)
                             {
-                                vcszsk.Close();
+                                vcSubKey.Close();
                             }
 
-                            if (vcszk != null)
+                            if (vcKey != null)
                             {
-                                vcszk.Close();
+                                vcKey.Close();
                             }
                         }
                         else
